@@ -27,8 +27,8 @@ public class Player : MonoBehaviour
         Debug.Log(cLevel);
         levelScore = 0;
         gameController.instance.setScore(0);
-        levelBoard.text = gameController.instance.getCurrentLevel().ToString();
         gameController.instance.setCurrentLevel(cLevel);
+        levelBoard.text = gameController.instance.getCurrentLevel().ToString();
     }
 
     // Update is called once per frame
