@@ -108,6 +108,9 @@ public class GameTests
             Run(command);
             Assert.Equal(way, Math.Sign(At("player").x - x));
         }
+        float from = At("player").x;
+        Run("key right 60");
+        Assert.Equal(5.91f, At("player").x - from, 2);
     }
 
     [Fact]
@@ -209,5 +212,12 @@ public class GameTests
         Assert.Equal(new Vector2(0, 8 - 9.81f / 60), body.velocity);
         Run("wait 120");
         Assert.InRange(body.velocity.y, -8.2f, -8);
+        Run("key left 1");
+        Run("wait 1");
+        Assert.Equal(-2, body.velocity.x);
+        Run("key left 1");
+        Run("wait 1");
+        Run("key left 1");
+        Assert.Equal(-4, body.velocity.x);
     }
 }

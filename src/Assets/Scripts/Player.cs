@@ -60,7 +60,7 @@ public class Player : MonoBehaviour
             }
             transform.Translate(-speed * Time.deltaTime, 0, 0);
         }
-        else
+        else if (!Input.GetKey(KeyCode.RightArrow))
         {
             speed = 4;
         }

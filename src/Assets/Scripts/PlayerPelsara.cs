@@ -22,11 +22,11 @@ public class PlayerPelsara : MonoBehaviour
     {
         if (player.velocity.y > playerMaxVelocity_y)
         {
-            player.velocity = new Vector2(0, playerMaxVelocity_y);
+            player.velocity = new Vector2(player.velocity.x, playerMaxVelocity_y);
         }
         if (player.velocity.y < playerMinVelocity_y)
         {
-            player.velocity = new Vector2(0, playerMinVelocity_y);
+            player.velocity = new Vector2(player.velocity.x, playerMinVelocity_y);
         }
         if (Input.GetKeyDown(KeyCode.RightArrow))
         {
@@ -41,7 +41,7 @@ public class PlayerPelsara : MonoBehaviour
         else if (Input.GetKeyDown(KeyCode.LeftArrow))
         {
             player.AddForce(new Vector2(-moveForce, 0), ForceMode2D.Impulse);
-            if (-player.velocity.x < minFBJump)
+            if (player.velocity.x < minFBJump)
             {
                 player.velocity = new Vector2(minFBJump, player.velocity.y);
             }
