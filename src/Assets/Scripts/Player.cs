@@ -22,7 +22,7 @@ public class Player : MonoBehaviour
     {
         speed = 0.4f;
         audio = GetComponent<AudioSource>();
-        cScene = string.Format(SceneManager.GetActiveScene().name);
+        cScene = SceneManager.GetActiveScene().name;
         cLevel = int.Parse(cScene.Substring(6));
         Debug.Log(cLevel);
         levelScore = 0;

@@ -57,8 +57,7 @@ public class gameController : MonoBehaviour
     }
     public int getCoins()
     {
-        int coins = PlayerPrefs.GetInt("coins"); 
-        return coins;
+        return PlayerPrefs.GetInt("coins");
     }
     public void setCurrentLevel(int clevel)
     {
@@ -66,8 +65,7 @@ public class gameController : MonoBehaviour
     }
     public int getCurrentLevel()
     {
-        int clevel = PlayerPrefs.GetInt("current level");
-        return clevel;
+        return PlayerPrefs.GetInt("current level");
     }
     public void setCompleted(int completed)
     {
@@ -75,8 +73,7 @@ public class gameController : MonoBehaviour
     }
     public int getCompleted()
     {
-        int completed = PlayerPrefs.GetInt("completed");
-        return completed;
+        return PlayerPrefs.GetInt("completed");
     }
     public void setScore(int score)
     {

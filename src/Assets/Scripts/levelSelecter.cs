@@ -15,7 +15,7 @@ public class levelSelecter : MonoBehaviour
         {
             if (completed >= i)
             {
-                string objName = string.Empty +(i+ 1)+"L";
+                string objName = (i + 1) + "L";
                 GameObject.Find(objName).SetActive(false);
             }
         }
