@@ -8,7 +8,7 @@ public class Player : MonoBehaviour
     public TextMesh levelBoard;
     public TextMesh scoreBoard;
     float speed;
-    Vector2 velocty;
+    Vector2 velocity;
     public AudioClip impact;
     AudioSource audio;
     public ParticleSystem d;

@@ -19,9 +19,9 @@ public class SpikeFall : MonoBehaviour {
            Destroy(col.gameObject);
        }
 	 }
-	  void OnTriggerEnter2D(Collider2D cold)
+	  void OnTriggerEnter2D(Collider2D col)
       {
-		  if(cold.gameObject.tag == "Player")
+		  if(col.gameObject.tag == "Player")
           {
 			  gameObject.GetComponent<Rigidbody2D>().gravityScale = 0.6f;
 		  }

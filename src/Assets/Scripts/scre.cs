@@ -4,15 +4,15 @@ using UnityEngine.UI;
 public class scre : MonoBehaviour
 {
     int score;
-    Text t;
+    Text scoreText;
    
     // Use this for initialization
     void Start()
     {
-        t = GetComponent<Text>();
+        scoreText = GetComponent<Text>();
         score = gameController.instance.getScore();
         Debug.Log(score);
-        t.text = score.ToString();
+        scoreText.text = score.ToString();
     }
 
     // Update is called once per frame
